@@ -1,8 +1,8 @@
 #!/usr/bin/env bash
-# The client against the stand-in server: a token, another answer, an empty line.
+# Runs the client against the stand-in server and checks its three jobs.
 cd "$(dirname "$0")/.."
 setsid dotnet run stubs/Server.cs & server=$!
-trap 'kill -- -$server' EXIT
+trap 'kill -- -$server; dotnet build-server shutdown >/dev/null' EXIT
 for i in $(seq 120); do (: >/dev/tcp/127.0.0.1/6789) 2>/dev/null && break; sleep 1; done
 out=$(printf 'login alice\nhello\n\nlogin bob\n' | dotnet run --project src/Client/Client)
 echo "$out"
